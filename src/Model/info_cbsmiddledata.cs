@@ -1,0 +1,160 @@
+using HSUCF.WPF.Core;
+using System;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+
+namespace WelneDor.SecuTrade.Model
+{
+	/// <summary>
+	/// Bindable row for one settlement middle-data record. Each property stores its value through
+	/// the ViewModelBase getter and setter, keyed by the property named in the lambda, so a renamed
+	/// property keeps its own storage slot.
+	/// </summary>
+	public class info_cbsmiddledata : ViewModelBase
+	{
+		/// <summary>
+		/// Holds the same value as Info_326029.init_date. The reply parser reads it as an integer.
+		/// </summary>
+		public int init_date
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The lambda must name this same property. If it named a different one, the getter
+				// would read that property's stored value.
+				return base.GetValue<int>((Expression<Func<int>>)(() => this.init_date));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				// The true argument is passed with every setter in this class and in
+				// info_allbuserror.
+				base.SetValue<int>((Expression<Func<int>>)(() => this.init_date), value, true);
+			}
+		}
+
+		public string exchange_type
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<string>((Expression<Func<string>>)(() => this.exchange_type));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<string>((Expression<Func<string>>)(() => this.exchange_type), value, true);
+			}
+		}
+
+		public int branch_no
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<int>((Expression<Func<int>>)(() => this.branch_no));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<int>((Expression<Func<int>>)(() => this.branch_no), value, true);
+			}
+		}
+
+		public string fund_account
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<string>((Expression<Func<string>>)(() => this.fund_account));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<string>((Expression<Func<string>>)(() => this.fund_account), value, true);
+			}
+		}
+
+		public string stock_account
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<string>((Expression<Func<string>>)(() => this.stock_account));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<string>((Expression<Func<string>>)(() => this.stock_account), value, true);
+			}
+		}
+
+		public int entrust_no
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<int>((Expression<Func<int>>)(() => this.entrust_no));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<int>((Expression<Func<int>>)(() => this.entrust_no), value, true);
+			}
+		}
+
+		/// <summary>
+		/// real_balance and occur_balance are doubles, so the amounts are binary floating point and
+		/// can carry rounding.
+		/// </summary>
+		public double real_balance
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<double>((Expression<Func<double>>)(() => this.real_balance));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<double>((Expression<Func<double>>)(() => this.real_balance), value, true);
+			}
+		}
+
+		public double occur_balance
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<double>((Expression<Func<double>>)(() => this.occur_balance));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<double>((Expression<Func<double>>)(() => this.occur_balance), value, true);
+			}
+		}
+
+		/// <summary>
+		/// Single-character status, read with GetChar from the reply row.
+		/// </summary>
+		public char deli_status
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return base.GetValue<char>((Expression<Func<char>>)(() => this.deli_status));
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				base.SetValue<char>((Expression<Func<char>>)(() => this.deli_status), value, true);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public info_cbsmiddledata()
+		{
+		}
+	}
+}

@@ -1,0 +1,106 @@
+using HSUCF.Communication;
+using HSUF.Wpf.Core.Sdk;
+using WelneDor.SecuTrade.Sdk.Response;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace WelneDor.SecuTrade.Sdk.Request
+{
+    /// <summary>
+    /// Request for gateway function 326029, scoped by branch, exchange and sysnode. Its reply is
+    /// parsed by Response_326029.
+    /// </summary>
+    public class Request_326029 : IRequest<Response_326029>
+    {
+        private int mBranchNo;
+
+		private string mExchangeType;
+
+		private int mUftSysnodeId;
+
+		public int BranchNo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.mBranchNo;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.mBranchNo = value;
+            }
+        }
+
+        public string ExchangeType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.mExchangeType;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.mExchangeType = value;
+            }
+        }
+
+        public int UftSysnodeId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.mUftSysnodeId;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.mUftSysnodeId = value;
+            }
+        }
+
+        /// <summary>
+        /// Fixed function number. It must match the number the gateway expects for this request.
+        /// </summary>
+        public int FunctionNo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return 326029;
+            }
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InitParams(IT2Packer packer)
+        {
+            // Fields are packed under these exact names with type codes: 'I' for integer, 'S' for
+            // string.
+            packer.AddField("branch_no", (sbyte)'I', this.BranchNo);
+            // exchange_type is packed as a string field of width 4. A longer value depends on how
+            // the packer treats the excess.
+            packer.AddField("exchange_type", (sbyte)'S', 4, this.ExchangeType);
+            packer.AddField("uft_sysnode_id", (sbyte)'I', this.UftSysnodeId);
+        }
+
+        /// <summary>
+        /// Builds a JSON-like dump for logging. No separators are written between the pairs, so the
+        /// output is {"BranchNo":"1""ExchangeType":"2""UftSysnodeId":"0"} for branch 1, exchange
+        /// "2" and sysnode 0.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            stringBuilder.Append("{");
+            stringBuilder.Append("\"BranchNo\":\"" + this.BranchNo + "\"");
+            stringBuilder.Append("\"ExchangeType\":\"" + this.ExchangeType + "\"");
+            stringBuilder.Append("\"UftSysnodeId\":\"" + this.UftSysnodeId + "\"");
+            stringBuilder.Append("}");
+            return stringBuilder.ToString();
+        }
+
+    }
+}
