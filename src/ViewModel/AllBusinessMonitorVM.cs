@@ -7,6 +7,7 @@ using WelneDor.Domain.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Info_326029 = WelneDor.SecuTrade.Sdk.Model.Info_326029;
@@ -157,9 +158,8 @@ namespace WelneDor.SecuTrade.ViewModel
             try
             {
                 SystemNodeList = UftFunc.GetSecuUftSysNode();
-                // Throws if the node list is empty; only HsException is caught here, so that
-                // failure is not reported through this handler.
-                SystemNode = SystemNodeList[0];
+                // An empty node list leaves SystemNode null.
+                SystemNode = SystemNodeList.FirstOrDefault();
             }
             catch (HsException ex)
             {
@@ -181,9 +181,10 @@ namespace WelneDor.SecuTrade.ViewModel
                 HsMessageBox.Show(result.ErrorMessage);
                 return;
             }
-            // An empty result leaves MonitInfo holding the previous rows rather than clearing it.
+            // An empty result clears the previous rows, so they can't be adjusted again.
             if (result.Result == null || result.Result.Count <= 0)
             {
+                MonitInfo.Clear();
                 HsMessageBox.Show("获取记录为空！");
             }
             else
