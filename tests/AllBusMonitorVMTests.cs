@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Threading;
@@ -38,11 +39,14 @@ namespace WelneDor.SecuTrade.Tests
             OnDispatcher(() =>
             {
                 AllBusMonitorVM vm = Opened();
+                DispatcherTimer first = Timer(vm);
                 vm.MonitorCommand.Execute(null);
 
                 Assert.Equal(new[] { "全业务风险监控中........", "资产账号1002全业务序列号不一致", "资产账号1003全业务序列号不一致",
-                    "资产账号1004全业务序列号不一致", "资产账号1005全业务序列号不一致" }, vm.ErrorInfoList.Select(e => e.errorInfo));
+                    "资产账号1004全业务序列号不一致", "资产账号1005全业务序列号不一致", "资产账号1006全业务序列号不一致" },
+                    vm.ErrorInfoList.Select(e => e.errorInfo));
                 Assert.True(vm.IsAutoMonitor);
+                Assert.False(first.IsEnabled);
                 Assert.True(Timer(vm).IsEnabled);
                 Assert.Equal(5000, Timer(vm).Interval.TotalMilliseconds);
             });
@@ -152,6 +156,53 @@ namespace WelneDor.SecuTrade.Tests
                 var check = UftSecuContext.CmdManger.Command_854399.ExecuteSync(new Request_854399 { FundAccount = fundAccount });
                 Assert.Equal("success", check.Result[0].error_info);
             });
+        }
+
+        [Theory]
+        [InlineData("1006", "UF20上账调整失败！")]
+        [InlineData("9999", "资产账户不存在")]
+        public void Adjust_ReportsNoSuccessWhenTheAccountCantBeBroughtInLine(string fundAccount, string message)
+        {
+            OnDispatcher(() =>
+            {
+                AllBusMonitorVM vm = Opened();
+                vm.FundAccount = fundAccount;
+                vm.AdjustMoneyStockCommand.Execute(null);
+
+                Assert.Contains(message, Messages.ToString());
+                Assert.DoesNotContain("全业务调整成功！", Messages.ToString());
+                Assert.DoesNotContain("无需调整", Messages.ToString());
+            });
+        }
+
+        [Fact]
+        public void NodeWithoutList_MonitorAndAdjustLeaveTheListsAlone()
+        {
+            string settings = Path.Combine(Folder, "SecuUftSysNode.txt");
+            string[] shipped = File.ReadAllLines(settings);
+            File.WriteAllLines(settings, new[] { "0", "1" });
+            try
+            {
+                OnDispatcher(() =>
+                {
+                    AllBusMonitorVM vm = Opened();
+                    Assert.Equal(0, vm.SystemNode.SystemNo);
+                    Assert.True(Timer(vm).IsEnabled);
+
+                    vm.FundAccount = "1002";
+                    vm.AdjustMoneyStockCommand.Execute(null);
+                    Assert.Contains("全业务调整成功！", Messages.ToString());
+
+                    UftSecuContext.CmdManger.system_no = 2;
+                    vm.MonitorCommand.Execute(null);
+                    Assert.False(vm.IsAutoMonitor);
+                    Assert.Empty(vm.ErrorInfoDict[1]);
+                });
+            }
+            finally
+            {
+                File.WriteAllLines(settings, shipped);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Input;
 using System.Windows.Threading;
@@ -218,9 +219,8 @@ namespace WelneDor.SecuTrade.ViewModel{
             try{
                 //获取所有的segment
                 SystemNodeList = UftFunc.GetSecuUftSysNode();
-                // Throws if the node list is empty, and that exception is not an HsException, so
-                // it is not caught here.
-                SystemNode = SystemNodeList[0];
+                // An empty node list leaves SystemNode null, which the result handlers skip.
+                SystemNode = SystemNodeList.FirstOrDefault();
             } catch (HsException err){
                 HsMessageBox.Show(err.Message);
             }
@@ -265,6 +265,8 @@ namespace WelneDor.SecuTrade.ViewModel{
             // repeats every 5000 ms with the same handler.
             UftSecuContext.CmdManger.Command_854399.ExecuteSync(new Request_854399(), CommandProc);
             if (IsAutoMonitor){
+                // A timer from an earlier start is stopped, so only one keeps polling.
+                if (timer != null){timer.Stop();}
                 timer = UftSecuContext.CmdManger.Command_854399
                     .ExecuteTick(new Request_854399(), CommandProc, null, default(WaitMode), 5000).Timer;
             }
@@ -305,6 +307,11 @@ namespace WelneDor.SecuTrade.ViewModel{
             // below.
             UftSecuContext.CmdManger.Command_853402.ExecuteSync(request, QuyClientInfoProc);
             UpdateColor();
+            // QuyClientInfoProc clears the account when the query fails or finds none; it has
+            // already said why, and there is nothing to adjust.
+            if (ClientMonitor.fund_account == null){
+                return;
+            }
 
             Request_854399 allBusRequest = new Request_854399();
             allBusRequest.FundAccount = FundAccount;
@@ -344,15 +351,15 @@ namespace WelneDor.SecuTrade.ViewModel{
                 Thread.Sleep(1000);
                 allBusCounterReq.SerialCounterNo = 3;
                 UftSecuContext.CmdManger.Command_853173.ExecuteSync(allBusCounterReq, AllBusCounterProc);
-                // This failure only shows a message and does not return, so the later steps still
-                // run.
                 if (ClientMonitor.uft_backvalue != ClientMonitor.uf20_backvalue){
                     HsMessageBox.Show("UFT回报调整失败！");
+                    UpdateColor();
+                    return;
                 }
             }
             UpdateColor();
-            // Only a UFT down value above the UF20 up value is corrected here; a lower one passes
-            // through, and the equality test below then skips the remaining steps.
+            // Only a UFT down value above the UF20 up value is corrected here; a lower one can't be,
+            // and the equality test below reports the failure.
             if (ClientMonitor.uft_downvalue > ClientMonitor.uf20_upvalue){
                 if (LastuftProcresult.ContainsKey(SystemNode.SystemNo)){
                     uftrequest.TargetAr = LastuftProcresult[SystemNode.SystemNo];
@@ -372,9 +379,10 @@ namespace WelneDor.SecuTrade.ViewModel{
             }
             if (ClientMonitor.uft_downvalue == ClientMonitor.uf20_upvalue){
                 UpdateColor();
+                // Both steps below write UF20's down counter, not the return counter that the
+                // return step left in the request.
+                uft20setrequest.SerialCounterNo = 2;
                 if (ClientMonitor.uf20_downvalue < ClientMonitor.uf20_upvalue){
-                    // uft20setrequest still holds SerialCounterNo 3 from the return step, or its
-                    // default if that step was skipped.
                     uft20setrequest.SerialCounterValue = 0;
                     UftSecuContext.CmdManger.Command_323967.ExecuteSync(uft20setrequest);
                     uft20request.SerialCounterNo = 2;
@@ -407,6 +415,9 @@ namespace WelneDor.SecuTrade.ViewModel{
                         return;
                     }
                 }
+            } else{
+                HsMessageBox.Show("UF20上账调整失败！");
+                return;
             }
             // This final check refreshes the error list; AdjustResultProc clears the account's
             // entries only when the first result reads "success".
@@ -430,17 +441,16 @@ namespace WelneDor.SecuTrade.ViewModel{
             if (d.Result == null){
                 return;
             }
-            if (SystemNode != null){
-                // The indexer throws if the current node has no list; LoadData creates lists only
-                // for nodes whose SystemNo is not 0.
+            // LoadData creates lists only for nodes whose SystemNo is not 0; other nodes have none
+            // to update.
+            if (SystemNode != null && ErrorInfoDict.ContainsKey(SystemNode.SystemNo)){
                 ObservableCollection<info_allbuserror> errorInfoList = ErrorInfoDict[SystemNode.SystemNo];
                 //调整成功后清除该资产账号的异常信息
                 if (d.Result.Count > 0 && string.Equals(d.Result[0].error_info, "success")){
                     // i is decremented after each RemoveAt so the entry that moves into slot i is
-                    // tested too; matching is by substring, so any message containing the account
-                    // text is removed.
+                    // tested too; the account must not stand inside a longer number.
                     for (int i = 0; i < errorInfoList.Count; i++){
-                        if (errorInfoList[i].errorInfo.Contains(FundAccount)){
+                        if (Regex.IsMatch(errorInfoList[i].errorInfo, "(?<!\\d)" + Regex.Escape(FundAccount) + "(?!\\d)")){
                             errorInfoList.RemoveAt(i);
                             i--;
                         }
@@ -467,7 +477,7 @@ namespace WelneDor.SecuTrade.ViewModel{
                 if (timer != null){timer.Stop();}
                 IsAutoMonitor = false;
                 HsMessageBox.Show(d.ErrorMessage);
-                if (SystemNode != null){
+                if (SystemNode != null && ErrorInfoDict.ContainsKey(SystemNode.SystemNo)){
                     //获取当前节点的监控结果
                     ObservableCollection<info_allbuserror> errorInfoList = ErrorInfoDict[SystemNode.SystemNo];
                     errorInfoList.Add(new info_allbuserror(time, "全业务插件异常，监控功能已关闭！"));
@@ -487,10 +497,10 @@ namespace WelneDor.SecuTrade.ViewModel{
                 return;
             }
             //先做空值处理
-            if (d.Result == null){
+            if (d.Result == null || d.Result.Count == 0){
                 return;
             }
-            if (SystemNode != null){
+            if (SystemNode != null && ErrorInfoDict.ContainsKey(SystemNode.SystemNo)){
                 ObservableCollection<info_allbuserror> errorInfoList = ErrorInfoDict[SystemNode.SystemNo];
                 // The comparator keeps duplicates out, so each tick adds only messages not already
                 // listed; time stamps are taken fresh for each entry.
@@ -498,8 +508,7 @@ namespace WelneDor.SecuTrade.ViewModel{
                     errorInfoList.Add(tempAeror);
                 }
                 // The last entry of the result is never listed as an error; it is kept per node in
-                // LastuftProcresult below, so an empty result skips this loop and then fails on
-                // index -1.
+                // LastuftProcresult below.
                 for (int i = 0; i < d.Result.Count - 1; i++){
                     string errorInfo = d.Result[i].error_info;
                     time = DateTime.Now.ToString("yyyyMMdd HH:mm:ss");
