@@ -4,7 +4,6 @@ using HSUF.Wpf.Core.Sdk;
 using WelneDor.SecuTrade.Sdk.Command;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Windows.Data;
 
 namespace WelneDor.SecuTrade
@@ -21,7 +20,6 @@ namespace WelneDor.SecuTrade
 
 		public static CommandManager CmdManger
         {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Lazy creation is not locked, so concurrent first calls can create two managers.
@@ -33,7 +31,6 @@ namespace WelneDor.SecuTrade
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static ApiHandler GetApiHandler()
 		{
 			if (mApiHandler == null)
@@ -49,7 +46,6 @@ namespace WelneDor.SecuTrade
 		/// Returns the first converter in the list that is a T. Otherwise a new T is created, and
 		/// it is not added to the list.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static object Convert<T>(object obj) where T : IValueConverter, new()
 		{
 			T t = default(T);

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.Domain.Model
 {
 	/// <summary>
@@ -11,19 +9,16 @@ namespace WelneDor.Domain.Model
 
 		public int SystemNo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mSystemNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mSystemNo = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UftSystemNode()
 		{
 		}

@@ -1,7 +1,6 @@
 using HSUCF.WPF.Core;
 using System;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -12,12 +11,10 @@ namespace WelneDor.SecuTrade.Model
 	{
 		public string logTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.logTime));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.logTime), value, true);
@@ -26,12 +23,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string errorInfo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.errorInfo));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.errorInfo), value, true);
@@ -44,19 +39,16 @@ namespace WelneDor.SecuTrade.Model
 		/// </summary>
 		public bool isMonInfo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<bool>((Expression<Func<bool>>)(() => this.isMonInfo));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<bool>((Expression<Func<bool>>)(() => this.isMonInfo), value, true);
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public info_allbuserror()
 		{
 		}
@@ -64,7 +56,6 @@ namespace WelneDor.SecuTrade.Model
 		/// <summary>
 		/// Both strings are stored as given. Null is not checked here.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public info_allbuserror(string time, string info)
 		{
 			this.logTime = time;

@@ -1,7 +1,6 @@
 using HSUCF.WPF.Core;
 using System;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -17,14 +16,12 @@ namespace WelneDor.SecuTrade.Model
 		/// </summary>
 		public int init_date
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// The lambda must name this same property. If it named a different one, the getter
 				// would read that property's stored value.
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.init_date));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// The true argument is passed with every setter in this class and in
@@ -35,12 +32,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string exchange_type
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.exchange_type));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.exchange_type), value, true);
@@ -49,12 +44,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int branch_no
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.branch_no));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.branch_no), value, true);
@@ -63,12 +56,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string fund_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.fund_account));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.fund_account), value, true);
@@ -77,12 +68,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string stock_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.stock_account));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.stock_account), value, true);
@@ -91,12 +80,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int entrust_no
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.entrust_no));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.entrust_no), value, true);
@@ -109,12 +96,10 @@ namespace WelneDor.SecuTrade.Model
 		/// </summary>
 		public double real_balance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<double>((Expression<Func<double>>)(() => this.real_balance));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<double>((Expression<Func<double>>)(() => this.real_balance), value, true);
@@ -123,12 +108,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public double occur_balance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<double>((Expression<Func<double>>)(() => this.occur_balance));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<double>((Expression<Func<double>>)(() => this.occur_balance), value, true);
@@ -140,19 +123,16 @@ namespace WelneDor.SecuTrade.Model
 		/// </summary>
 		public char deli_status
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<char>((Expression<Func<char>>)(() => this.deli_status));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<char>((Expression<Func<char>>)(() => this.deli_status), value, true);
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public info_cbsmiddledata()
 		{
 		}

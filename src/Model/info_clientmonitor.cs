@@ -1,7 +1,6 @@
 using HSUCF.WPF.Core;
 using System;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -13,12 +12,10 @@ namespace WelneDor.SecuTrade.Model
 	{
 		public string fund_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.fund_account));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.fund_account), value, true);
@@ -27,12 +24,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string client_name
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.client_name));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.client_name), value, true);
@@ -41,12 +36,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public string client_status
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<string>((Expression<Func<string>>)(() => this.client_status));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<string>((Expression<Func<string>>)(() => this.client_status), value, true);
@@ -55,12 +48,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uf20_upvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_upvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_upvalue), value, true);
@@ -69,12 +60,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uf20_downvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_downvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_downvalue), value, true);
@@ -83,12 +72,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uf20_backvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_backvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_backvalue), value, true);
@@ -97,12 +84,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uft_downvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_downvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_downvalue), value, true);
@@ -111,12 +96,10 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uft_upvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_upvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_upvalue), value, true);
@@ -125,19 +108,16 @@ namespace WelneDor.SecuTrade.Model
 
 		public int uft_backvalue
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_backvalue));
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_backvalue), value, true);
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public info_clientmonitor()
 		{
 		}
@@ -145,7 +125,6 @@ namespace WelneDor.SecuTrade.Model
 		/// <summary>
 		/// Empties every field, so no counters of an earlier account stay shown.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ClearInfo()
 		{
 			this.fund_account = null;

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.SecuTrade.Sdk.Model
 {
     /// <summary>
@@ -31,12 +29,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 		/// </summary>
 		public int init_date
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mInitDate;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mInitDate = value;
@@ -48,12 +44,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 		/// </summary>
 		public string exchange_type
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mExchangeType;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mExchangeType = value;
@@ -62,12 +56,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public int branch_no
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mBranchNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mBranchNo = value;
@@ -76,12 +68,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string fund_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mFundAccount;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mFundAccount = value;
@@ -90,12 +80,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string stock_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mStockAccount;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mStockAccount = value;
@@ -104,12 +92,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public int entrust_no
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mEntrustNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mEntrustNo = value;
@@ -118,12 +104,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public double real_balance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mRealBalance;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mRealBalance = value;
@@ -132,12 +116,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public double occur_balance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mOccurBalance;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mOccurBalance = value;
@@ -150,19 +132,16 @@ namespace WelneDor.SecuTrade.Sdk.Model
 		/// </summary>
 		public char deli_status
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mDeliStatus;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mDeliStatus = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Info_326029()
 		{
 		}

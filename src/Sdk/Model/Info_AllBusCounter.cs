@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.SecuTrade.Sdk.Model
 {
 	/// <summary>
@@ -13,12 +11,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public int serial_counter_no
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mSerialCounterNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mSerialCounterNo = value;
@@ -27,19 +23,16 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public int serial_counter_value
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mSerialCounterValue;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mSerialCounterValue = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Info_AllBusCounter()
 		{
 		}

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.SecuTrade.Sdk.Model
 {
 	/// <summary>
@@ -15,12 +13,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string client_id
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mClientId;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mClientId = value;
@@ -29,12 +25,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string client_name
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mClientName;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mClientName = value;
@@ -43,19 +37,16 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public char client_status
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mClientStatus;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mClientStatus = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Info_Client()
 		{
 		}

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.SecuTrade.Sdk.Model
 {
 	/// <summary>
@@ -11,19 +9,16 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string error_info
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mErrorInfo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mErrorInfo = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Info_ErrorInfo()
 		{
 		}

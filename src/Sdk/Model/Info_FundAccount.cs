@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelneDor.SecuTrade.Sdk.Model
 {
 	/// <summary>
@@ -13,12 +11,10 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string fund_account
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mFundAccount;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mFundAccount = value;
@@ -27,19 +23,16 @@ namespace WelneDor.SecuTrade.Sdk.Model
 
 		public string client_id
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mClientId;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mClientId = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Info_FundAccount()
 		{
 		}

@@ -1,7 +1,6 @@
 using HSUCF.Communication;
 using HSUF.Wpf.Core.Sdk;
 using WelneDor.SecuTrade.Sdk.Response;
-using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace WelneDor.SecuTrade.Sdk.Request
@@ -20,12 +19,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		public int BranchNo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.mBranchNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.mBranchNo = value;
@@ -34,12 +31,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
         public string ExchangeType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.mExchangeType;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.mExchangeType = value;
@@ -48,12 +43,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
         public int UftSysnodeId
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.mUftSysnodeId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.mUftSysnodeId = value;
@@ -65,7 +58,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
         /// </summary>
         public int FunctionNo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return 326029;
@@ -73,7 +65,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitParams(IT2Packer packer)
         {
             // Fields are packed under these exact names with type codes: 'I' for integer, 'S' for
@@ -90,7 +81,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
         /// output is {"BranchNo":"1""ExchangeType":"2""UftSysnodeId":"0"} for branch 1, exchange
         /// "2" and sysnode 0.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             StringBuilder stringBuilder = new StringBuilder();

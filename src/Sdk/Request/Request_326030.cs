@@ -1,7 +1,6 @@
 using HSUCF.Communication;
 using HSUF.Wpf.Core.Sdk;
 using WelneDor.SecuTrade.Sdk.Response;
-using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace WelneDor.SecuTrade.Sdk.Request
@@ -20,12 +19,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		public int BranchNo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mBranchNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mBranchNo = value;
@@ -34,12 +31,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		public string ExchangeType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mExchangeType;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mExchangeType = value;
@@ -48,12 +43,10 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		public int UftSysnodeId
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mUftSysnodeId;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mUftSysnodeId = value;
@@ -62,7 +55,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		public int FunctionNo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Fixed function number sent with this request.
@@ -71,7 +63,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
 
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitParams(IT2Packer packer)
 		{
 			// Field names, type codes and the width of 4 are the same as in Request_326029.
@@ -84,7 +75,6 @@ namespace WelneDor.SecuTrade.Sdk.Request
 		/// The pairs are written with no separators between them, in the same layout as
 		/// Request_326029.ToString.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			StringBuilder stringBuilder = new StringBuilder();

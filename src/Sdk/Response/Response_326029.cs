@@ -3,7 +3,6 @@ using HSUF.Wpf.Core.Sdk;
 using WelneDor.SecuTrade.Sdk.Model;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace WelneDor.SecuTrade.Sdk.Response
 {
@@ -15,7 +14,6 @@ namespace WelneDor.SecuTrade.Sdk.Response
     {
         private List<Info_326029> mInfoList;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Response_326029()
         {
             this.infoList_326029 = new List<Info_326029>();
@@ -23,12 +21,10 @@ namespace WelneDor.SecuTrade.Sdk.Response
 
         public List<Info_326029> infoList_326029
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.mInfoList;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.mInfoList = value;
@@ -38,7 +34,6 @@ namespace WelneDor.SecuTrade.Sdk.Response
         /// Rows are appended after any rows already in the list, so parsing twice into one instance
         /// gives duplicate rows. A reply with zero rows leaves the list unchanged.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Parser(IT2UnPacker unpacker)
         {
             for (int i = 0; i < unpacker.RowCount; i++)
@@ -63,7 +58,6 @@ namespace WelneDor.SecuTrade.Sdk.Response
         /// Replaces the whole list. Any object other than List&lt;Info_326029&gt; throws
         /// InvalidCastException, and null is stored as null.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Parser(Object info)
 		{
             this.infoList_326029 = (List<Info_326029>)info;

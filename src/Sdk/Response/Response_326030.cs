@@ -2,7 +2,6 @@ using HSUCF.Communication;
 using HSUF.Wpf.Core.Sdk;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace WelneDor.SecuTrade.Sdk.Response
 {
@@ -13,7 +12,6 @@ namespace WelneDor.SecuTrade.Sdk.Response
 	{
 		private List<Object> mInfoList;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		public Response_326030()
 		{
 			this.infoList_326030 = new List<Object>();
@@ -21,19 +19,16 @@ namespace WelneDor.SecuTrade.Sdk.Response
 
 		public List<Object> infoList_326030
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.mInfoList;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.mInfoList = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Parser(IT2UnPacker unpacker)
 		{
 			for (int i = 0; i < unpacker.RowCount; i++)
@@ -47,7 +42,6 @@ namespace WelneDor.SecuTrade.Sdk.Response
 		/// <summary>
 		/// Replaces the list. The cast throws unless the argument is a List&lt;object&gt; or null.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Parser(Object info)
 		{
 			this.infoList_326030 = (List<Object>)info;
