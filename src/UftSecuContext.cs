@@ -2,7 +2,6 @@ using HSUCF.Communication;
 using HSUF.Framework;
 using HSUF.Wpf.Core.Sdk;
 using WelneDor.SecuTrade.Sdk.Command;
-using System;
 using System.Collections.Generic;
 using System.Windows.Data;
 
@@ -48,7 +47,6 @@ namespace WelneDor.SecuTrade
 		/// </summary>
 		public static object Convert<T>(object obj) where T : IValueConverter, new()
 		{
-			T t = default(T);
 			if (mConvertList == null)
 			{
 				mConvertList = new List<object>();
@@ -57,14 +55,12 @@ namespace WelneDor.SecuTrade
 			{
 				if (current is T)
 				{
-					t = (T)((object)current);
 					// Only the value is passed. Target type, parameter and culture are all null,
 					// so the converter must handle those.
-					return t.Convert(obj, null, null, null);
+					return ((T)current).Convert(obj, null, null, null);
 				}
 			}
-			t = (((T)((object)default(T))!=null)?default(T):Activator.CreateInstance<T>());
-			return t.Convert(obj, null, null, null);
+			return new T().Convert(obj, null, null, null);
 		}
 	}
 }

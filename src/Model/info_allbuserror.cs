@@ -1,6 +1,4 @@
 using HSUCF.WPF.Core;
-using System;
-using System.Linq.Expressions;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -13,11 +11,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.logTime));
+				return base.GetValue<string>(() => this.logTime);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.logTime), value, true);
+				base.SetValue<string>(() => this.logTime, value, true);
 			}
 		}
 
@@ -25,11 +23,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.errorInfo));
+				return base.GetValue<string>(() => this.errorInfo);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.errorInfo), value, true);
+				base.SetValue<string>(() => this.errorInfo, value, true);
 			}
 		}
 
@@ -41,11 +39,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<bool>((Expression<Func<bool>>)(() => this.isMonInfo));
+				return base.GetValue<bool>(() => this.isMonInfo);
 			}
 			set
 			{
-				base.SetValue<bool>((Expression<Func<bool>>)(() => this.isMonInfo), value, true);
+				base.SetValue<bool>(() => this.isMonInfo, value, true);
 			}
 		}
 

@@ -1,6 +1,4 @@
 using HSUCF.WPF.Core;
-using System;
-using System.Linq.Expressions;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -20,13 +18,13 @@ namespace WelneDor.SecuTrade.Model
 			{
 				// The lambda must name this same property. If it named a different one, the getter
 				// would read that property's stored value.
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.init_date));
+				return base.GetValue<int>(() => this.init_date);
 			}
 			set
 			{
 				// The true argument is passed with every setter in this class and in
 				// info_allbuserror.
-				base.SetValue<int>((Expression<Func<int>>)(() => this.init_date), value, true);
+				base.SetValue<int>(() => this.init_date, value, true);
 			}
 		}
 
@@ -34,11 +32,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.exchange_type));
+				return base.GetValue<string>(() => this.exchange_type);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.exchange_type), value, true);
+				base.SetValue<string>(() => this.exchange_type, value, true);
 			}
 		}
 
@@ -46,11 +44,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.branch_no));
+				return base.GetValue<int>(() => this.branch_no);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.branch_no), value, true);
+				base.SetValue<int>(() => this.branch_no, value, true);
 			}
 		}
 
@@ -58,11 +56,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.fund_account));
+				return base.GetValue<string>(() => this.fund_account);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.fund_account), value, true);
+				base.SetValue<string>(() => this.fund_account, value, true);
 			}
 		}
 
@@ -70,11 +68,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.stock_account));
+				return base.GetValue<string>(() => this.stock_account);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.stock_account), value, true);
+				base.SetValue<string>(() => this.stock_account, value, true);
 			}
 		}
 
@@ -82,11 +80,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.entrust_no));
+				return base.GetValue<int>(() => this.entrust_no);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.entrust_no), value, true);
+				base.SetValue<int>(() => this.entrust_no, value, true);
 			}
 		}
 
@@ -98,11 +96,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<double>((Expression<Func<double>>)(() => this.real_balance));
+				return base.GetValue<double>(() => this.real_balance);
 			}
 			set
 			{
-				base.SetValue<double>((Expression<Func<double>>)(() => this.real_balance), value, true);
+				base.SetValue<double>(() => this.real_balance, value, true);
 			}
 		}
 
@@ -110,11 +108,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<double>((Expression<Func<double>>)(() => this.occur_balance));
+				return base.GetValue<double>(() => this.occur_balance);
 			}
 			set
 			{
-				base.SetValue<double>((Expression<Func<double>>)(() => this.occur_balance), value, true);
+				base.SetValue<double>(() => this.occur_balance, value, true);
 			}
 		}
 
@@ -125,11 +123,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<char>((Expression<Func<char>>)(() => this.deli_status));
+				return base.GetValue<char>(() => this.deli_status);
 			}
 			set
 			{
-				base.SetValue<char>((Expression<Func<char>>)(() => this.deli_status), value, true);
+				base.SetValue<char>(() => this.deli_status, value, true);
 			}
 		}
 

@@ -1,6 +1,4 @@
 using HSUCF.WPF.Core;
-using System;
-using System.Linq.Expressions;
 
 namespace WelneDor.SecuTrade.Model
 {
@@ -14,11 +12,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.fund_account));
+				return base.GetValue<string>(() => this.fund_account);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.fund_account), value, true);
+				base.SetValue<string>(() => this.fund_account, value, true);
 			}
 		}
 
@@ -26,11 +24,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.client_name));
+				return base.GetValue<string>(() => this.client_name);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.client_name), value, true);
+				base.SetValue<string>(() => this.client_name, value, true);
 			}
 		}
 
@@ -38,11 +36,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<string>((Expression<Func<string>>)(() => this.client_status));
+				return base.GetValue<string>(() => this.client_status);
 			}
 			set
 			{
-				base.SetValue<string>((Expression<Func<string>>)(() => this.client_status), value, true);
+				base.SetValue<string>(() => this.client_status, value, true);
 			}
 		}
 
@@ -50,11 +48,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_upvalue));
+				return base.GetValue<int>(() => this.uf20_upvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_upvalue), value, true);
+				base.SetValue<int>(() => this.uf20_upvalue, value, true);
 			}
 		}
 
@@ -62,11 +60,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_downvalue));
+				return base.GetValue<int>(() => this.uf20_downvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_downvalue), value, true);
+				base.SetValue<int>(() => this.uf20_downvalue, value, true);
 			}
 		}
 
@@ -74,11 +72,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uf20_backvalue));
+				return base.GetValue<int>(() => this.uf20_backvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uf20_backvalue), value, true);
+				base.SetValue<int>(() => this.uf20_backvalue, value, true);
 			}
 		}
 
@@ -86,11 +84,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_downvalue));
+				return base.GetValue<int>(() => this.uft_downvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_downvalue), value, true);
+				base.SetValue<int>(() => this.uft_downvalue, value, true);
 			}
 		}
 
@@ -98,11 +96,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_upvalue));
+				return base.GetValue<int>(() => this.uft_upvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_upvalue), value, true);
+				base.SetValue<int>(() => this.uft_upvalue, value, true);
 			}
 		}
 
@@ -110,11 +108,11 @@ namespace WelneDor.SecuTrade.Model
 		{
 			get
 			{
-				return base.GetValue<int>((Expression<Func<int>>)(() => this.uft_backvalue));
+				return base.GetValue<int>(() => this.uft_backvalue);
 			}
 			set
 			{
-				base.SetValue<int>((Expression<Func<int>>)(() => this.uft_backvalue), value, true);
+				base.SetValue<int>(() => this.uft_backvalue, value, true);
 			}
 		}
 

@@ -69,11 +69,11 @@ namespace WelneDor.SecuTrade.Sdk.Request
         {
             // Fields are packed under these exact names with type codes: 'I' for integer, 'S' for
             // string.
-            packer.AddField("branch_no", (sbyte)'I', this.BranchNo);
+            packer.AddField("branch_no", 'I', this.BranchNo);
             // exchange_type is packed as a string field of width 4. A longer value depends on how
             // the packer treats the excess.
-            packer.AddField("exchange_type", (sbyte)'S', 4, this.ExchangeType);
-            packer.AddField("uft_sysnode_id", (sbyte)'I', this.UftSysnodeId);
+            packer.AddField("exchange_type", 'S', 4, this.ExchangeType);
+            packer.AddField("uft_sysnode_id", 'I', this.UftSysnodeId);
         }
 
         /// <summary>

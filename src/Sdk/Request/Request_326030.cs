@@ -66,9 +66,9 @@ namespace WelneDor.SecuTrade.Sdk.Request
 		public void InitParams(IT2Packer packer)
 		{
 			// Field names, type codes and the width of 4 are the same as in Request_326029.
-			packer.AddField("branch_no", (sbyte)'I', this.BranchNo);
-			packer.AddField("exchange_type", (sbyte)'S', 4, this.ExchangeType);
-			packer.AddField("uft_sysnode_id", (sbyte)'I', this.UftSysnodeId);
+			packer.AddField("branch_no", 'I', this.BranchNo);
+			packer.AddField("exchange_type", 'S', 4, this.ExchangeType);
+			packer.AddField("uft_sysnode_id", 'I', this.UftSysnodeId);
 		}
 
 		/// <summary>
