@@ -469,8 +469,8 @@ namespace WelneDor.SecuTrade.ViewModel{
         private void CommandProc(IWorkResult<ObservableCollection<Info_ErrorInfo>> d){
             string time = DateTime.Now.ToString("yyyyMMdd HH:mm:ss");
             infoAllbusErrorComparator comparator = new infoAllbusErrorComparator();
-            info_allbuserror tempAeror = new info_allbuserror(time, "全业务风险监控中........");
-            tempAeror.isMonInfo = true;
+            info_allbuserror monitoringInfo = new info_allbuserror(time, "全业务风险监控中........");
+            monitoringInfo.isMonInfo = true;
             //返回处理
             if (d.IsError){
                 //停止自动监控后设置定时器为空
@@ -484,9 +484,9 @@ namespace WelneDor.SecuTrade.ViewModel{
                     // The "monitoring in progress" line is taken out after the plugin stops, so
                     // the list no longer shows monitoring as active; only the first match is
                     // removed.
-                    if (errorInfoList.Contains(tempAeror, comparator)){
+                    if (errorInfoList.Contains(monitoringInfo, comparator)){
                         for (int i = 0; i < errorInfoList.Count; i++){
-                            if (string.Equals(tempAeror.errorInfo, errorInfoList[i].errorInfo)){
+                            if (string.Equals(monitoringInfo.errorInfo, errorInfoList[i].errorInfo)){
                                 errorInfoList.RemoveAt(i);
                                 break;
                             }
@@ -504,8 +504,8 @@ namespace WelneDor.SecuTrade.ViewModel{
                 ObservableCollection<info_allbuserror> errorInfoList = ErrorInfoDict[SystemNode.SystemNo];
                 // The comparator keeps duplicates out, so each tick adds only messages not already
                 // listed; time stamps are taken fresh for each entry.
-                if (!errorInfoList.Contains(tempAeror, comparator)){
-                    errorInfoList.Add(tempAeror);
+                if (!errorInfoList.Contains(monitoringInfo, comparator)){
+                    errorInfoList.Add(monitoringInfo);
                 }
                 // The last entry of the result is never listed as an error; it is kept per node in
                 // LastuftProcresult below.
