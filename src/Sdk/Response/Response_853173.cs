@@ -28,8 +28,8 @@ namespace WelneDor.SecuTrade.Sdk.Response
         public void Parser(HSUCF.Communication.IT2UnPacker unpacker)
         {
             // Reads only the current row of the reply.
-            info_allbuscounter.serial_counter_no = (int)unpacker.GetInt("serial_counter_no");
-            info_allbuscounter.serial_counter_value = (int)unpacker.GetInt("serial_counter_value");
+            info_allbuscounter.serial_counter_no = unpacker.GetInt("serial_counter_no");
+            info_allbuscounter.serial_counter_value = unpacker.GetInt("serial_counter_value");
         }
         /// <summary>
         /// 解析响应
